@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Start and Update are empty, so this component has no effect.
+/// </summary>
+public class liftlvl13 : MonoBehaviour
+{
+
+
+
+    void Start ()
+    {
+
+    }
+
+    
+    void Update ()
+    {
+
+    }
+
+}
