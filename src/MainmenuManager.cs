@@ -17,7 +17,7 @@ public class MainmenuManager : MonoBehaviour
     void Start()
     {
         float musicvolume = PlayerPrefs.GetFloat("musicvolume", 1);
-        if(musicslider.value == 0)
+        if(musicvolume == 0)
         {
             audios.volume = 0f; 
         }

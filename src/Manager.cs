@@ -62,7 +62,7 @@ public class Manager : MonoBehaviour
     }
     public void mainmenu()
     {
-        Application.LoadLevel("levelmenu");
+        Application.LoadLevel("Main menu");
         player.transform.position = checkpoint.reachedcheckpoint = new Vector3(-1.78f, 1.23f, 0);
     }
 }
