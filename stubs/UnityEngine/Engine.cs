@@ -83,7 +83,7 @@ namespace UnityEngine
 
         static void Send(string message, Func<MonoBehaviour, bool> due = null)
         {
-            foreach (MonoBehaviour behaviour in objects.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray())
+            foreach (MonoBehaviour behaviour in objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray())
             {
                 if (Running(behaviour) && (due == null || due(behaviour)))
                 {
