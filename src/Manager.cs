@@ -58,11 +58,13 @@ public class Manager : MonoBehaviour
     public void levelmenu()
     {
         Application.LoadLevel("levelmenu");
+        Time.timeScale = 1f;
         player.transform.position = checkpoint.reachedcheckpoint = new Vector3(-1.78f, 1.23f, 0);
     }
     public void mainmenu()
     {
         Application.LoadLevel("Main menu");
+        Time.timeScale = 1f;
         player.transform.position = checkpoint.reachedcheckpoint = new Vector3(-1.78f, 1.23f, 0);
     }
 }
