@@ -240,7 +240,7 @@ public class JobTests : Play
     public void FinishShowsAndSavesTheStars()
     {
         Open("level 2");
-        Run("touch pickup1", "touch pickup2", "touch finish");
+        Run("touch pickup1", "touch pickup1", "touch pickup2", "touch finish");
         Assert.True(Active("winpanel"));
         Assert.True(Active("winstar2"));
         Assert.False(Active("winstar3"));
@@ -273,8 +273,9 @@ public class JobTests : Play
         Run("click manager levelmenu", "wait 0.02");
         Assert.Equal("levelmenu", Application.loadedLevelName);
         Load("level1");
-        Run("click manager mainmenu", "wait 0.02");
+        Run("key escape", "wait 0.02", "click manager mainmenu", "wait 0.02");
         Assert.Equal("Main menu", Application.loadedLevelName);
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]

@@ -150,6 +150,11 @@ namespace UnityEngine
 
         public void SendMessage(string methodName, object value = null)
         {
+            // As in Unity, an inactive object receives no messages.
+            if (!activeSelf)
+            {
+                return;
+            }
             foreach (Component component in components.ToArray())
             {
                 component.Call(methodName, value);
