@@ -24,6 +24,7 @@ public GameObject gameover;
     float Rotationspeed;
     bool rightbuttonpressed;
     float move;
+    bool jumppressed;
     void Start ()
 	{
 if(instance==null)
@@ -39,6 +40,15 @@ if(instance==null)
 	void OnCollisionStay(){
 	    isGrounded = true;
 	}
+    // A key is down for one rendered frame only, which may run no physics step, so the press is
+    // kept here until FixedUpdate takes it.
+    void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Space))
+        {
+            jumppressed = true;
+        }
+    }
     void FixedUpdate()
     {
     if (_rightButtonDown)
@@ -61,8 +71,9 @@ rb.AddRelativeTorque (Vector3.back * move);
             float spin = Input.GetAxis("Horizontal") * rotationspeed;
             spin *= Time.deltaTime;
             rb.AddRelativeTorque (Vector3.back * spin);
-            if (Input.GetKeyDown(KeyCode.Space))
+            if (jumppressed)
             {
+                jumppressed = false;
                 if (isGrounded)
                 {
                     // Impulse scales with mass, unlike the button's VelocityChange, so both jumps

@@ -134,9 +134,9 @@ public class JobTests : Play
     {
         Open("level1");
         Rigidbody body = Get<Rigidbody>("ball");
-        Run("key space", "wait 0.02");
+        Run("key space", "wait 0.04");
         Assert.Equal(0f, body.velocity.y);
-        Run("touch ground", "key space", "wait 0.02");
+        Run("key space", "wait 0.02", "touch ground", "wait 0.02");
         Assert.Equal(10f, body.velocity.y);
     }
 
