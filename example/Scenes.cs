@@ -156,7 +156,7 @@ public static class Scenes
         gameObject.AddComponent<Collider>().isTrigger = true;
         if (sound)
         {
-            gameObject.AddComponent<AudioSource>();
+            gameObject.AddComponent<AudioSource>().clip = new AudioClip { length = 1f };
         }
         return gameObject;
     }

@@ -27,7 +27,7 @@ public class secondstar : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            starsounds.Play();
+            AudioSource.PlayClipAtPoint(starsounds.clip, transform.position);
 
             // Needs starcollector.instance and thirdstar.instance present, since the first and
             // third branches read them.

@@ -32,7 +32,7 @@ instance=this;
   {
     if(other.tag=="Player")
     {
-      starsounds.Play();
+      AudioSource.PlayClipAtPoint(starsounds.clip, transform.position);
 
       if(!collectedfirststar)
       {

@@ -28,7 +28,7 @@ public class thirdstar : MonoBehaviour
         if (other.tag == "Player")
         {
             // The sound plays on every player touch, even when all three slots are already filled.
-            starsounds.Play();
+            AudioSource.PlayClipAtPoint(starsounds.clip, transform.position);
 
             // Slots fill in order 1, 2, 3 whichever pickup is touched; touching this one first
             // lights star1.

@@ -229,7 +229,7 @@ public class JobTests : Play
         Run("touch pickup3");
         Assert.True(Active("hudstar1"));
         Assert.False(Active("hudstar2"));
-        Assert.True(Get<AudioSource>("pickup3").isPlaying);
+        Assert.True(Get<AudioSource>("One shot audio").isPlaying);
         Assert.False(Active("pickup3"));
         Assert.NotNull(Find("coineffect(Clone)"));
         Run("wait 3.1");

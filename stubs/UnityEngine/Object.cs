@@ -107,6 +107,14 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             activeSelf = value;
+            // As in Unity, an object that goes inactive stops its sounds.
+            if (!value)
+            {
+                foreach (AudioSource source in GetComponents<AudioSource>())
+                {
+                    source.Stop();
+                }
+            }
         }
 
         public T AddComponent<T>() where T : Component

@@ -199,10 +199,27 @@ namespace UnityEngine
         }
     }
 
+    public class AudioClip : Object
+    {
+        public float length { get; set; }
+    }
+
     public class AudioSource : Component
     {
         public float volume { get; set; } = 1f;
         public bool isPlaying { get; private set; }
+        public AudioClip clip { get; set; }
+
+        // Plays the clip on a new object at the position, which is destroyed once the clip ends.
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+            GameObject gameObject = new GameObject("One shot audio");
+            gameObject.transform.position = position;
+            AudioSource source = gameObject.AddComponent<AudioSource>();
+            source.clip = clip;
+            source.Play();
+            Destroy(gameObject, clip.length);
+        }
 
         public void Play()
         {
