@@ -31,8 +31,8 @@ public class Musicmanager : MonoBehaviour
         if(Application.loadedLevelName == "Main menu" || Application.loadedLevelName == "levelmenu")
         {
             // Zero volume marks music stopped by a level scene, so returning to a menu restarts it
-            // at the saved volume.
-            if(music.volume == 0 )
+            // at the saved volume, unless that volume is zero.
+            if(music.volume == 0 && musicvolume > 0)
             {
                 music.Play();
                 music.volume = musicvolume;
