@@ -9,16 +9,16 @@ public class IconPreview : MonoBehaviour
     void Awake()
     {
         // Adds one child Image per sprite, named icon0, icon1 and so on; an empty array adds none.
-        for (int _rt = 0; _rt < icons.Length; _rt++)
+        for (int i = 0; i < icons.Length; i++)
         {
-            icon = new GameObject("icon" + _rt);
+            icon = new GameObject("icon" + i);
 
             icon.transform.SetParent(gameObject.transform);
 
             icon.AddComponent<RectTransform>();
       
             icon.AddComponent<Image>();
-            icon.GetComponent<Image>().sprite = icons[_rt];
+            icon.GetComponent<Image>().sprite = icons[i];
         }
     }
     void Update()
